@@ -1,0 +1,34 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Second life icon; it is removed when m goes false and is never shown in Live Flush.
+/// </summary>
+[Serializable]
+public class life2 : MonoBehaviour
+{
+    public virtual void Main()
+    {
+        m = true;
+    }
+    
+    [NonSerialized]
+    public static  bool m;
+    
+    public virtual void Start()
+    {
+        if (Application.loadedLevelName == "Live Flush")
+        {
+            UnityEngine.Object.Destroy(this.gameObject);
+        }
+    }
+    
+    public virtual void Update()
+    {
+        if (!m)
+        {
+            UnityEngine.Object.Destroy(this.gameObject);
+        }
+    }
+}
