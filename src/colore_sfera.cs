@@ -63,6 +63,7 @@ public class colore_sfera : MonoBehaviour
         lifelost = 0;
         j = 0;
         vitt = false;
+        perd2 = false;
         gal = 0;
         touch = true;
         gal = 0;
@@ -413,7 +414,7 @@ public class colore_sfera : MonoBehaviour
             }
             // Three lost lives ends the round in every mode listed here: touch is enabled again
             // and both losing flags are raised.
-            if (lifelost == 3)
+            if (lifelost == 3 && !perd2)
             {
                 touch = true;
                 perd = true;
@@ -422,7 +423,7 @@ public class colore_sfera : MonoBehaviour
         }
         if (Application.loadedLevelName == "Frenzy Flush")
         {
-            if (lifelost == 3)
+            if (lifelost == 3 && !perd2)
             {
                 touch = true;
                 perd = true;
@@ -434,7 +435,7 @@ public class colore_sfera : MonoBehaviour
             
             if (Application.loadedLevelName == "Crazy Flush")
             {
-                if (lifelost == 3)
+                if (lifelost == 3 && !perd2)
                 {
                     touch = true;
                     perd = true;
