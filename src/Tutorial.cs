@@ -84,6 +84,11 @@ public class Tutorial : MonoBehaviour
     
     public virtual void Update()
     {
+        // A tap turns to the next page.
+        if (Input.touchCount == 1 && Input.GetTouch(0).phase == TouchPhase.Began)
+        {
+            flag++;
+        }
         if (flag >= 3)
         {
             Application.LoadLevel(0);

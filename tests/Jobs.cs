@@ -200,4 +200,23 @@ public class Jobs
 		Open ("Frenzy Flush");
 		Assert.Equal (GameObject.Find ("camera anchor").transform.position, Camera.main.transform.position);
 	}
+
+	[Fact]
+	public void TutorialTapsWalkThroughItsPagesBackToTheMenu ()
+	{
+		Open ("Tutorial");
+		Assert.Contains ("window Frase1", GUI.drawn);
+		Assert.Equal (0, Time.timeScale);
+		Input.Tap (648, 40);
+		Engine.Frame ();
+		Assert.Contains ("window ", GUI.drawn);
+		Assert.Equal (1, Time.timeScale);
+		Input.Tap (648, 40);
+		Engine.Frame ();
+		Assert.Contains ("window Frase2", GUI.drawn);
+		Assert.Equal (0, Time.timeScale);
+		Input.Tap (648, 40);
+		Engine.Frame ();
+		Assert.Equal ("Menu", Application.loadedLevelName);
+	}
 }
