@@ -10,7 +10,15 @@ using System.Threading;
 using UnityEngine;
 
 Scenes.Register ();
-string scene = args.FirstOrDefault () ?? "0";
+string scene = "0";
+for (int i = 0; i < args.Length; i++)
+	if (args [i] == "--server")
+		Network.InitializeServer (1, int.Parse (args [++i]), false);
+	else if (args [i] == "--connect") {
+		string[] address = args [++i].Split (':');
+		Network.Connect (address [0], int.Parse (address [1]));
+	} else
+		scene = args [i];
 Engine.Load (int.TryParse (scene, out int index) ? index : Array.IndexOf (Scenes.names, scene));
 
 var commands = new ConcurrentQueue<string> ();

@@ -1,4 +1,7 @@
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -218,5 +221,44 @@ public class Jobs
 		Input.Tap (648, 40);
 		Engine.Frame ();
 		Assert.Equal ("Menu", Application.loadedLevelName);
+	}
+
+	// The test plays the server, the red team; the game is the client.
+	[Fact]
+	public void LiveFlushTakesTheServersColoursAndComparesScoresWhenTheRoundEnds ()
+	{
+		var listener = new TcpListener (IPAddress.Loopback, 0);
+		listener.Start ();
+		Network.Connect ("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+		using TcpClient server = listener.AcceptTcpClient ();
+		var send = new StreamWriter (server.GetStream ()) { AutoFlush = true };
+		var receive = new StreamReader (server.GetStream ());
+		Open ("Live Flush");
+		Assert.Equal (Color.blue, Target);
+		Assert.Equal (Color.blue, Colour (GameObject.Find ("target")));
+		Assert.False (Shown ("target countdown"));
+		Assert.Null (GameObject.Find ("life1"));
+		send.WriteLine ("ColorSync\tblue\t1\tBall1\tFalse");
+		send.WriteLine ("ColorSync\tblack\t2\tBall4\tTrue");
+		GameObject own = GameObject.Find ("Ball1"), bomb = GameObject.Find ("Ball4");
+		Until (() => Colour (bomb) == Color.black);
+		Assert.Equal (Color.blue, Colour (own));
+		Assert.True (Renderer (bomb.transform.Find ("BombTop").gameObject).enabled);
+		Tap (own);
+		Assert.True (Score > 20);
+		Tap (bomb);
+		Assert.Equal (0, Score);
+		Tap (own);
+		Frames (50 * 92);
+		Assert.True (Shown ("finish"));
+		Assert.Null (GameObject.Find ("retry(Clone)"));
+		string line;
+		while (!(line = receive.ReadLine ()).StartsWith ("SyncScore"))
+			;
+		Assert.Equal ("SyncScore\t" + (Score + 20), line);
+		send.WriteLine ("SyncScore\t" + (Score + 20));
+		Until (() => Text ("finish") == "it's a DRAW!");
+		send.WriteLine ("SyncScore\t" + (Score + 19));
+		Until (() => Text ("finish") == "you WIN!");
 	}
 }

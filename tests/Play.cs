@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,16 @@ static class Play
 				return ball;
 		}
 		throw new Exception ("no such ball");
+	}
+
+	// Runs frames until what the other player sent is seen.
+	public static void Until (Func<bool> seen)
+	{
+		for (int frame = 0; !seen (); frame++) {
+			Assert.True (frame < 500, "nothing came");
+			Thread.Sleep (10);
+			Engine.Frame ();
+		}
 	}
 
 	public static void Tap (GameObject o)

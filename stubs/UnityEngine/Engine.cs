@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -119,6 +120,12 @@ namespace UnityEngine
 			Call (fresh, "Main");
 			Call (fresh, "Start");
 			List<GameObject> live = objects.Where (o => o.started).ToList ();
+			// The other peer's calls go to every script with an [RPC] method of that name.
+			while (Network.inbox.TryDequeue (out string[] call))
+				foreach (GameObject o in live)
+					foreach (Component c in o.components)
+						if (c.GetType ().GetMethod (call [0]) is MethodInfo m && m.IsDefined (typeof(RPCAttribute)))
+							m.Invoke (c, m.GetParameters ().Select ((p, i) => Convert.ChangeType (call [i + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ());
 			Time.now += 0.02 * Time.timeScale;
 			for (fixedDue += Time.timeScale; fixedDue >= 1; fixedDue--) {
 				Time.fixedSteps++;
