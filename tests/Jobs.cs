@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
@@ -260,5 +261,19 @@ public class Jobs
 		Until (() => Text ("finish") == "it's a DRAW!");
 		send.WriteLine ("SyncScore\t" + (Score + 19));
 		Until (() => Text ("finish") == "you WIN!");
+	}
+
+	[Fact]
+	public void ALostRoundPostsItsModeAndScoreOnceWithAHashTheServerAccepts ()
+	{
+		HttpClient.DefaultProxy = new WebProxy ("http://" + ScoreServer.Start (0).LocalEndpoint);
+		var scores = new HttpClient ();
+		Open ("Frenzy Flush");
+		Tap (Ball (b => Y (b) >= 6.6f && Colour (b) == Target));
+		Frames (50 * 92);
+		string line = "frenzy " + (Score + 20) + "\n";
+		Until (() => scores.GetStringAsync ("http://scores.example/Unity/display.php").Result != "");
+		Frames (50);
+		Assert.Equal (line, scores.GetStringAsync ("http://scores.example/Unity/display.php").Result);
 	}
 }
