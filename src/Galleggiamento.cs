@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-//SERVE A FAR GALLEGGIARE LA SFERA; colore_sfera SEGNA SE IL SUO COLORE E' QUELLO DA TOCCARE
+//GALLEGGIAMENTO DELLA SFERA: colore_sfera VI SEGNA SE IL SUO COLORE E' QUELLO DA TOCCARE
 [Serializable]
 public class Galleggiamento : MonoBehaviour
 {
