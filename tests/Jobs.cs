@@ -170,7 +170,6 @@ public class Jobs
 		Open ("Frenzy Flush");
 		Assert.Equal ("record: 20", Text ("record"));
 		PlayerPrefs.SetInt ("HScore_INF", 1000);
-		Input.Hold ("escape");
 		Open ("Infinite Flush");
 		Input.Hold ("escape");
 		Engine.Frame ();
