@@ -13,7 +13,7 @@ public class Casuality : MonoBehaviour
 	
 	public virtual void FixedUpdate ()
 	{
-		if (Time.fixedTime % 3 == 0 && UnityEngine.Random.Range (0, 8) == 0)
+		if (Mathf.Round (Time.fixedTime / Time.fixedDeltaTime) % Mathf.Round (3 / Time.fixedDeltaTime) == 0 && UnityEngine.Random.Range (0, 8) == 0)
 			allblack = true;
 	}
 }

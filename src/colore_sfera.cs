@@ -190,32 +190,12 @@ public class colore_sfera : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
-        Ray ray;
-        RaycastHit hit;
-        if (touch == true)
-        {
-            // Only a single new touch counts; taps with two fingers or drag moves are ignored.
-            if (Input.touchCount == 1)
-            {
-                if (Input.GetTouch(0).phase == TouchPhase.Began)
-                {
-                    ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-                    hit = new RaycastHit();
-                    // Raycast reaches 100 units, and only a hit on this ball's own collider counts
-                    // as a tap.
-                    if (this.collider && this.collider.Raycast(ray, out hit, 100))
-                    {
-                        this.OnMouseUp();
-                    }
-                }
-            }
-        }
         initialColor = this.renderer.material.color;
         if (!(Application.loadedLevelName == "Live Flush"))
         {
-            // Recolouring runs when fixed time is an exact multiple of 3, so it depends on the
-            // fixed step landing exactly on that value.
-            if (Time.fixedTime%3==0)
+            // Recolouring runs on the fixed step that lands on a multiple of 3 seconds, counted
+            // in steps, since the float time may miss the exact value.
+            if (Mathf.Round(Time.fixedTime / Time.fixedDeltaTime) % Mathf.Round(3 / Time.fixedDeltaTime) == 0)
             {
                 // Only balls higher than y 5 are recoloured.
                 if (!(this.rigidbody.position.y <= 5))
@@ -320,7 +300,7 @@ public class colore_sfera : MonoBehaviour
             // In Live Flush only the server picks colours; clients get them through ColorSync.
             if (Network.isServer == true)
             {
-                if (Time.fixedTime%3==0)
+                if (Mathf.Round(Time.fixedTime / Time.fixedDeltaTime) % Mathf.Round(3 / Time.fixedDeltaTime) == 0)
                 {
                     num = (int)Mathf.Round((float)UnityEngine.Random.Range(0, diff));
                     if (num == 0)
@@ -400,6 +380,28 @@ public class colore_sfera : MonoBehaviour
     
     public virtual void Update()
     {
+        Ray ray;
+        RaycastHit hit;
+        // A tap lasts one frame, so it is read here and not in the fixed steps; none is read
+        // while time is stopped.
+        if (touch == true && Time.timeScale != 0)
+        {
+            // Only a single new touch counts; taps with two fingers or drag moves are ignored.
+            if (Input.touchCount == 1)
+            {
+                if (Input.GetTouch(0).phase == TouchPhase.Began)
+                {
+                    ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                    hit = new RaycastHit();
+                    // Raycast reaches 100 units, and only a hit on this ball's own collider counts
+                    // as a tap.
+                    if (this.collider && this.collider.Raycast(ray, out hit, 100))
+                    {
+                        this.OnMouseUp();
+                    }
+                }
+            }
+        }
         // Clients in Live Flush also need IsTarget, since their colours come from ColorSync and
         // not FixedUpdate.
         if (Application.loadedLevelName == "Live Flush")

@@ -58,11 +58,13 @@ public class countdown_scritta : MonoBehaviour
         {
             minuti -= 1;
             secondi += 60;
+            ellapsed = Mathf.Ceil(secondi - (Time.time - t));
         }
-        // At zero with no minutes left, Start resets the start time, so the seconds run again from
-        // the current value.
+        // At zero with no minutes left, the countdown starts again from 1:30.
         if (!(ellapsed > 0) && minuti == 0)
         {
+            secondi = 30f;
+            minuti = 1f;
             this.Start();
         }
         if (!colore_sfera.perd2)

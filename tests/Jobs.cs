@@ -69,6 +69,8 @@ public class Jobs
 		Open ("Infinite Flush");
 		GameObject target = Ball (b => Y (b) >= 6.6f && Colour (b) == Target);
 		int points = (int)(50 - timer.ellapsed);
+		// A frame that takes two fixed steps still counts the tap once.
+		Time.timeScale = 2;
 		Tap (target);
 		Assert.Equal (points, Score);
 		Tap (Ball (b => Y (b) >= 6.6f && Colour (b) != Target && Colour (b) != Color.black));
@@ -123,16 +125,21 @@ public class Jobs
 	[Fact]
 	public void TargetTextShowsTheTargetInItsColourWithItsCountdownAndIsRedrawnAtZero ()
 	{
-		Open ("Infinite Flush");
+		Open ("Infinite Flush", 2);
 		Assert.Equal (Target, Colour (GameObject.Find ("target")));
 		Assert.Equal (Target, Colour (GameObject.Find ("target countdown")));
 		Assert.Equal ("1:30", Text ("target countdown"));
 		string first = Text ("target");
-		for (int frame = 0; Text ("target countdown") != "0:00"; frame++) {
+		Frames (50 * 31);
+		Assert.Equal ("0:59", Text ("target countdown"));
+		for (int frame = 0; Text ("target countdown") != "0:01"; frame++) {
 			Assert.True (frame < 50 * 100);
 			Engine.Frame ();
 		}
-		Engine.Frame ();
+		for (int frame = 0; Text ("target countdown") != "1:30"; frame++) {
+			Assert.True (frame < 100, "the countdown does not start again from 1:30");
+			Engine.Frame ();
+		}
 		Assert.NotEqual (first, Text ("target"));
 		Assert.Equal (Target, Colour (GameObject.Find ("target")));
 		Assert.Equal (Target, Colour (GameObject.Find ("target countdown")));

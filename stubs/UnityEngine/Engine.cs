@@ -16,6 +16,7 @@ namespace UnityEngine
 		public static float time => (float)now;
 		// Counted in steps, so that it lands exactly on whole seconds.
 		public static float fixedTime => fixedSteps / 50f;
+		public static float fixedDeltaTime => 0.02f;
 	}
 
 	public enum TouchPhase
