@@ -66,7 +66,6 @@ public class colore_sfera : MonoBehaviour
         perd2 = false;
         gal = 0;
         touch = true;
-        gal = 0;
         if (!(Application.loadedLevelName == "Live Flush"))
         {
             initialpos = this.gameObject.transform.position.y+0.5f;
@@ -392,7 +391,6 @@ public class colore_sfera : MonoBehaviour
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
                     ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
-                    hit = new RaycastHit();
                     // Raycast reaches 100 units, and only a hit on this ball's own collider counts
                     // as a tap.
                     if (this.collider && this.collider.Raycast(ray, out hit, 100))

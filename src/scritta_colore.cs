@@ -98,8 +98,7 @@ public class scritta_colore : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool flag = true;
-		if (colore_sfera.perd2 == flag || colore_sfera.vitt == flag) {
+		if (colore_sfera.perd2 == true || colore_sfera.vitt == true) {
 			transform.renderer.enabled = false;
 			Time.timeScale = 0;
 		}

@@ -19,7 +19,6 @@ public class tasto : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-		bool x = true;
 		if (Input.touchCount == 1) {
 			// Single touch
 			if (Input.GetTouch (0).phase == TouchPhase.Began) {
@@ -27,13 +26,12 @@ public class tasto : MonoBehaviour
 				Ray ray;
 				RaycastHit hit;
 				ray = Camera.main.ScreenPointToRay (Input.GetTouch (0).position);
-				hit = new RaycastHit ();
 				if ((bool)collider)
 					if (collider.Raycast (ray, out hit, 100))
 						OnMouseUp ();
 			}
 		}
-		if (press == x)
+		if (press == true)
 			Destroy (gameObject);
 	}
 	

@@ -25,7 +25,6 @@ public class timer : MonoBehaviour
 		if (!colore_sfera.perd2 && Application.loadedLevelName == "Infinite Flush") {
 			int minutes = (int)(ellapsed / 60);
 			int seconds = (int)(ellapsed % 60);
-			int fraction = (int)((ellapsed * 100) % 100);
 			((TextMesh)GetComponent (typeof(TextMesh))).text = "time: " + minutes + ":";
 			if (seconds < 10)
 				((TextMesh)GetComponent (typeof(TextMesh))).text += "0" + seconds;
