@@ -37,7 +37,7 @@ public class Tutorial : MonoBehaviour
         windowsnull = new Rect(0, 0, 0, 0);
         // Window starts one eighteenth of the screen in from the left and a fifth down, e.g.
         // 72,144 on a 1296x720 screen, and is two thirds of the screen high.
-        windowsRect = new Rect((int)(Screen.width / 18), (int)(Screen.height / 5), (int)Screen.width, Screen.height / 1.50f);
+        windowsRect = new Rect(Screen.width / 18, Screen.height / 5, Screen.width, Screen.height / 1.50f);
         this.guiText.material.color = Color.white;
         // Flag is static, so it must be reset here or a reloaded scene would resume at the last
         // page.

@@ -73,7 +73,7 @@ public class colore_sfera : MonoBehaviour
             diff = 8;
             // Random.Range with int bounds excludes the upper bound, so num is 0 to 7 and black
             // (7) comes up about one time in eight.
-            num = (int)Mathf.Round((float)UnityEngine.Random.Range(0, diff));
+            num = (int)Mathf.Round(UnityEngine.Random.Range(0, diff));
             if (num == 0)
             {
                 colore = "white";
@@ -162,7 +162,7 @@ public class colore_sfera : MonoBehaviour
         {
             diff = 3;
             // Live Flush uses only three outcomes, 0 to 2: blue, red or black bomb.
-            num = (int)Mathf.Round((float)UnityEngine.Random.Range(0, diff));
+            num = (int)Mathf.Round(UnityEngine.Random.Range(0, diff));
             if (num == 0)
             {
                 colore = "blue";
@@ -200,7 +200,7 @@ public class colore_sfera : MonoBehaviour
                 if (!(this.rigidbody.position.y <= 5))
                 {
                     Casuality.allblack = false;
-                    num = (int)Mathf.Round((float)UnityEngine.Random.Range(0, diff));
+                    num = (int)Mathf.Round(UnityEngine.Random.Range(0, diff));
                     if (num == 0)
                     {
                         colore = "white";
@@ -301,7 +301,7 @@ public class colore_sfera : MonoBehaviour
             {
                 if (Mathf.Round(Time.fixedTime / Time.fixedDeltaTime) % Mathf.Round(3 / Time.fixedDeltaTime) == 0)
                 {
-                    num = (int)Mathf.Round((float)UnityEngine.Random.Range(0, diff));
+                    num = (int)Mathf.Round(UnityEngine.Random.Range(0, diff));
                     if (num == 0)
                     {
                         colore = "blue";

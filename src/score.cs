@@ -83,10 +83,10 @@ public class score : MonoBehaviour
 	public virtual System.Collections.IEnumerator  postScore (System.Object name, System.Object score)
 	{
 		hash = Md5.Md5Sum (name.ToString () + score.ToString () + secretKey.ToString ());
-		highscore_url = addScoreUrl + "name=" + WWW.EscapeURL ((((string)(name)))) + "&score=" + score + "&hash=" + hash;
+		highscore_url = addScoreUrl + "name=" + WWW.EscapeURL ((string)name) + "&score=" + score + "&hash=" + hash;
 		
 		// Post the URL to the site and create a download object to get the result.
-		WWW hs_post = new WWW (((string)(highscore_url)));
+		WWW hs_post = new WWW ((string)highscore_url);
 		yield return hs_post;
 		
 		// if there is an error posting the new high score..
@@ -98,7 +98,7 @@ public class score : MonoBehaviour
 	public virtual System.Collections.IEnumerator  getScores ()
 	{
 		gameObject.guiText.text = "Loading Scores";
-		WWW hs_get = new WWW (((string)(highscoreUrl)));
+		WWW hs_get = new WWW ((string)highscoreUrl);
 		yield return hs_get;
 		
 		if (!(string.IsNullOrEmpty (hs_get.error)))
