@@ -75,10 +75,7 @@ public class Tutorial : MonoBehaviour
         {
             // A zero-sized window keeps windowFunc running, so the time scale is still restored
             // while flag is 1.
-            if (windowsnull == GUI.Window(0, windowsnull, this.windowFunc, string.Empty))
-            {
-                ;
-            }
+            GUI.Window(0, windowsnull, this.windowFunc, string.Empty);
         }
     }
     
