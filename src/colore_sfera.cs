@@ -504,20 +504,20 @@ public class colore_sfera : MonoBehaviour
                 touch = false;
                 // Each icon flag is cleared only on the matching count, so lives are lost in the
                 // order 3, 2, 1.
-                if (life3.n == true && lifelost == 1)
+                if (life3.alive == true && lifelost == 1)
                 {
-                    life3.n = false;
+                    life3.alive = false;
                     touch = true;
                 }
-                if (life2.m == true && lifelost == 2)
+                if (life2.alive == true && lifelost == 2)
                 {
-                    life2.m = false;
+                    life2.alive = false;
                     touch = true;
                 }
                 // Losing the last life raises perd and perd2 to end the round.
-                if (life1.l == true && lifelost == 3)
+                if (life1.alive == true && lifelost == 3)
                 {
-                    life1.l = false;
+                    life1.alive = false;
                     touch = true;
                     perd = true;
                     perd2 = true;

@@ -48,9 +48,9 @@ public class countdown : MonoBehaviour
         if (!(ellapsed > -1) && minuti == 0)
         {
             ellapsed = 0;
-            life1.l = false;
-            life2.m = false;
-            life3.n = false;
+            life1.alive = false;
+            life2.alive = false;
+            life3.alive = false;
             colore_sfera.lifelost = 3;
         }
         if (!colore_sfera.perd2)

@@ -13,12 +13,12 @@ public class life1 : MonoBehaviour
     {
         // Flags are set in Main, not Start, and are static, so they carry over when a scene is
         // reloaded.
-        l = true;
+        alive = true;
         inv = false;
     }
     
     [NonSerialized]
-    public static  bool l;
+    public static  bool alive;
     
     [NonSerialized]
     public static  bool inv;
@@ -37,7 +37,7 @@ public class life1 : MonoBehaviour
     
     public virtual void Update()
     {
-        if (!l || inv)
+        if (!alive || inv)
         {
             UnityEngine.Object.Destroy(this.gameObject);
         }

@@ -3,18 +3,18 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
-/// Second life icon; it is removed when m goes false and is never shown in Live Flush.
+/// Second life icon; it is removed when alive goes false and is never shown in Live Flush.
 /// </summary>
 [Serializable]
 public class life2 : MonoBehaviour
 {
     public virtual void Main()
     {
-        m = true;
+        alive = true;
     }
     
     [NonSerialized]
-    public static  bool m;
+    public static  bool alive;
     
     public virtual void Start()
     {
@@ -26,7 +26,7 @@ public class life2 : MonoBehaviour
     
     public virtual void Update()
     {
-        if (!m)
+        if (!alive)
         {
             UnityEngine.Object.Destroy(this.gameObject);
         }

@@ -3,7 +3,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
-/// Third life icon, the first to go; it is removed when n goes false and is never shown in Live
+/// Third life icon, the first to go; it is removed when alive goes false and is never shown in Live
 /// Flush.
 /// </summary>
 [Serializable]
@@ -11,11 +11,11 @@ public class life3 : MonoBehaviour
 {
     public virtual void Main()
     {
-        n = true;
+        alive = true;
     }
     
     [NonSerialized]
-    public static  bool n;
+    public static  bool alive;
     
     public virtual void Start()
     {
@@ -27,7 +27,7 @@ public class life3 : MonoBehaviour
     
     public virtual void Update()
     {
-        if (!n)
+        if (!alive)
         {
             UnityEngine.Object.Destroy(this.gameObject);
         }
