@@ -6,8 +6,8 @@ using System.Text;
 public class Md5
 {
 	// Lowercase hex MD5 of the string's UTF-8 bytes.
-	public static string Md5Sum (string strToEncrypt)
+	public static string Md5Sum (string text)
 	{
-		return Convert.ToHexStringLower (MD5.HashData (Encoding.UTF8.GetBytes (strToEncrypt)));
+		return Convert.ToHexStringLower (MD5.HashData (Encoding.UTF8.GetBytes (text)));
 	}
 }
